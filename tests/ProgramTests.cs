@@ -4,7 +4,9 @@ using System.Linq;
 using Grades;
 using Xunit;
 
-// Every test that changes the current directory or the console stays in this class, so none runs beside another.
+// Average prints to the console, so no test runs beside these, which change the current directory and capture the console.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ProgramTests
 {
 	// Writes the named files into a new folder, starts the program there with an empty standard input,
