@@ -48,7 +48,7 @@ namespace Grades
 	{
 		static void Main(string[] args)
 		{
-			var grades = new List<string>();
+			var fileNames = new List<string>();
 
 			int highestAverage = 0;
 
@@ -61,12 +61,12 @@ namespace Grades
 				Console.WriteLine("Found {0}", file);
 
 			foreach (string file in files)
-				grades.Add(Path.GetFileName(file));
+				fileNames.Add(Path.GetFileName(file));
 
 			Console.WriteLine(files);
 		   	
 		   	//checks for at least 1 filename in the files list
-		   	if (grades.Count == 0)
+		   	if (fileNames.Count == 0)
 		   	{
 		   		Console.WriteLine("Must have at least one file.");
 		   		Console.ReadLine();
@@ -85,11 +85,11 @@ namespace Grades
 		   		int currentHighestAverage = 0;
 				var currentHighestName = new System.Text.StringBuilder();
 
-		   		for (int count = 0; count <= grades.Count - 1; count++)
+		   		for (int count = 0; count <= fileNames.Count - 1; count++)
 		   		{
 					//creates a generic student list
 					var StudentData = new List<string>();
-					foundFile.Add(grades[count]);
+					foundFile.Add(fileNames[count]);
 
 					try
 					{
@@ -114,7 +114,7 @@ namespace Grades
 		   			final.AppendLine();
 
 					//outputs class name
-					final.Append(grades[count].Substring(0, grades[count].IndexOf('.'))); //Substring gets the text before the displayed index in the parameter
+					final.Append(fileNames[count].Substring(0, fileNames[count].IndexOf('.'))); //Substring gets the text before the displayed index in the parameter
 					final.Append(",");
 
 					//outputs class grade average
@@ -133,7 +133,7 @@ namespace Grades
 					{
 						currentHighestAverage = averageGrade;
 						currentHighestName.Clear();
-						currentHighestName.Append(grades[count]);
+						currentHighestName.Append(fileNames[count]);
 					}
 		   		}
 		   		//adds an empty line, sets highest class name then saves result file
