@@ -50,8 +50,6 @@ namespace Grades
 		{
 			var fileNames = new List<string>();
 
-			int highestAverage = 0;
-
 			string directory = Directory.GetCurrentDirectory();
 
 			string[] files = Directory.GetFiles(directory, "Class*.csv");
