@@ -79,7 +79,6 @@ namespace Grades
 				final.Append("Class Size:,");
 				final.Append("Average Size:,");
 
-				var foundFile = new List<string>();
 		   		int currentHighestAverage = 0;
 				var currentHighestName = new System.Text.StringBuilder();
 
@@ -87,13 +86,12 @@ namespace Grades
 		   		{
 					//creates a generic student list
 					var StudentData = new List<string>();
-					foundFile.Add(fileNames[count]);
 
 					try
 					{
 						// The bare file name resolves against the working directory, which is the
 						// folder that was searched.
-						StudentData.AddRange(File.ReadAllLines(foundFile[count]));
+						StudentData.AddRange(File.ReadAllLines(fileNames[count]));
 					}
 					catch (FileNotFoundException)
 					{
